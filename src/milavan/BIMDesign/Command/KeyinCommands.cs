@@ -59,9 +59,7 @@ namespace milavan.BIMDesign.Command
                 return;
             }
             int nViewno = 1;
-            // When parsing fails, TryParse sets nViewno to 0, not 1, so "x Wall" runs the count on
-            // view 0.
-            int.TryParse(temp[0], out nViewno);
+            nViewno = int.TryParse(temp[0], out nViewno) ? nViewno : 1;
             ItemTypeTools.StatisticItemType(nViewno, temp[1]);
         }
 
