@@ -69,7 +69,7 @@ namespace Bentley.MstnPlatformNET
         public static void OpenDesignFile(string path)
         {
             ActiveModel = new DgnModel();
-            foreach (string[] entry in File.ReadAllLines(path).Select(l => l.Trim().Split(' ')))
+            foreach (string[] entry in File.ReadAllLines(path).Select(l => l.Trim().Split(new[] { ' ' }, 2)))
             {
                 ActiveModel.OpenViews.Add(int.Parse(entry[0]));
                 ActiveModel.Elements.AddRange(entry.Skip(1).Select(itemType => (int.Parse(entry[0]), itemType)));
