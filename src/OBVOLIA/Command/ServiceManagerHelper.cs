@@ -12,7 +12,7 @@ namespace OBVOLIA.Command
         private static Bentley.CifNET.IMessaging sMessaging;
 
         private static Bentley.CifNET.Objects.Presentation.IViewManager sViewManager;
-        private static Bentley.CifNET.Objects.Presentation.IInputManager sInputManger;
+        private static Bentley.CifNET.Objects.Presentation.IInputManager sInputManager;
 
         public static Bentley.CifNET.IMessaging Messaging
         {
@@ -42,7 +42,7 @@ namespace OBVOLIA.Command
             }
         }
 
-        #region PresentationWarpperServices
+        #region PresentationWrapperServices
 
         public static Bentley.CifNET.Objects.Presentation.IViewManager ViewManager
         {
@@ -61,12 +61,12 @@ namespace OBVOLIA.Command
         {
             get
             {
-                if (sInputManger == null)
+                if (sInputManager == null)
                 {
-                    sInputManger = Bentley.CifNET.ServiceManager.Instance.GetService<Bentley.CifNET.Objects.Presentation.IInputManager>();
+                    sInputManager = Bentley.CifNET.ServiceManager.Instance.GetService<Bentley.CifNET.Objects.Presentation.IInputManager>();
                 }
 
-                return sInputManger;
+                return sInputManager;
             }
         }
         #endregion
