@@ -41,8 +41,8 @@ namespace milavan.BIMDesign.Command
         {
             // Handlers are attached in Run rather than in the constructor, so they are only wired
             // once the host starts the add-in.
-            base.ReloadEvent += new AddIn.ReloadEventHandler(MSCEAddinCommand_ReloadEvent);
-            base.UnloadedEvent += new AddIn.UnloadedEventHandler(MSCEAddinCommand_UnloadedEvent);
+            base.ReloadEvent += new AddIn.ReloadEventHandler(AddIn_ReloadEvent);
+            base.UnloadedEvent += new AddIn.UnloadedEventHandler(AddIn_UnloadedEvent);
             base.ModelChangedEvent += new ModelChangedEventHandler(AddIn_ModelChangedEvent);
             return 0;
         }
@@ -60,12 +60,12 @@ namespace milavan.BIMDesign.Command
         /// <summary>
         /// Left empty; the handler stays registered.
         /// </summary>
-        private void MSCEAddinCommand_ReloadEvent(Bentley.MstnPlatformNET.AddIn sender, AddIn.ReloadEventArgs eventArgs)
+        private void AddIn_ReloadEvent(Bentley.MstnPlatformNET.AddIn sender, AddIn.ReloadEventArgs eventArgs)
         {
             
         }
 
-        private void MSCEAddinCommand_UnloadedEvent(Bentley.MstnPlatformNET.AddIn sender, AddIn.UnloadedEventArgs eventArgs)
+        private void AddIn_UnloadedEvent(Bentley.MstnPlatformNET.AddIn sender, AddIn.UnloadedEventArgs eventArgs)
         {
             
         }
