@@ -53,14 +53,13 @@ namespace milavan.BIMDesign.Command
             // Expects exactly two space-separated parts, a view number then a category, such as "3
             // Wall". Any other count returns silently, and so do doubled spaces, because they
             // produce empty parts.
-            string[] temp = unparsed.Split(' ');
-            if (temp.Length != 2)
+            string[] parts = unparsed.Split(' ');
+            if (parts.Length != 2)
             {
                 return;
             }
-            int nViewno = 1;
-            nViewno = int.TryParse(temp[0], out nViewno) ? nViewno : 1;
-            ItemTypeTools.StatisticItemType(nViewno, temp[1]);
+            int nViewno = int.TryParse(parts[0], out nViewno) ? nViewno : 1;
+            ItemTypeTools.StatisticItemType(nViewno, parts[1]);
         }
 
 
